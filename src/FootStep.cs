@@ -80,7 +80,7 @@ namespace Fantasy
             // Alpha starts at 0.4 and drops by 0.003 per Update, so it reaches zero after 134
             // updates and alive turns false on the next one.
             if (alpha > 0)
-                alpha -= 3E-3f;
+                alpha -= 0.003f;
             else
                 alive = false;
         }
